@@ -172,8 +172,8 @@ namespace WpfApplication2
             // one more digit brings it to 10.
             if(screen.Text.Length < 9)
             {
-                // A second comma is ignored. The flag is reset only by clear, by an operator, or
-                // when a new entry starts after "=".
+                // A second comma is ignored. The flag is reset only by clear, by an operator, by
+                // backspace once the comma is gone, or when a new entry starts after "=".
                 if (checkComa == 0)
                 {
                     screen.Text = screen.Text + ",";
@@ -188,9 +188,9 @@ namespace WpfApplication2
             CheckOldData();
             string strNew = "";
             int i = 0;
-            // Drops the last character. A single remaining character becomes "0" instead of an
-            // empty screen.
-            if (screen.Text.Length > 1)
+            // Drops the last character. A single remaining digit, not counting a leading minus
+            // sign, becomes "0" instead of an empty screen or a bare "-".
+            if (screen.Text.TrimStart('-').Length > 1)
             {
                 while (i < screen.Text.Length - 1)
                 {
@@ -202,6 +202,10 @@ namespace WpfApplication2
             else
             {
                 screen.Text = "0";
+            }
+            if (!screen.Text.Contains(","))
+            {
+                checkComa = 0;
             }
         }
 
@@ -253,6 +257,7 @@ namespace WpfApplication2
             screen.Text = "0";
             action = "-";
             checkComa = 0;
+            olddata = false;
         }
 
         private void multi_Click(object sender, RoutedEventArgs e)
@@ -262,6 +267,7 @@ namespace WpfApplication2
             screen.Text = "0";
             action = "x";
             checkComa = 0;
+            olddata = false;
         }
 
         private void division_Click(object sender, RoutedEventArgs e)
@@ -271,6 +277,7 @@ namespace WpfApplication2
             screen.Text = "0";
             action = "/";
             checkComa = 0;
+            olddata = false;
         }
 
         private void plus_minus_Click(object sender, RoutedEventArgs e)
@@ -285,9 +292,8 @@ namespace WpfApplication2
             }
             else if (!znak)
             {
-                // A minus can only be the leading character, so removing every "-" strips just the
-                // sign.
-                screen.Text = screen.Text.Replace("-", "");
+                // Only the leading sign goes; a result such as "-1E-05" keeps its exponent's minus.
+                screen.Text = screen.Text.Substring(1);
                 znak = true;
             }
         }        
@@ -299,6 +305,7 @@ namespace WpfApplication2
             screen.Text = "0";
             action = "+";
             checkComa = 0;
+            olddata = false;
         }
 
         /// <summary>
