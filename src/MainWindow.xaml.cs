@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -61,6 +62,7 @@ namespace WpfApplication2
             screen.Text= "0";
             label.Content = "";
             checkComa = 0;
+            action = null;
         }
 
         private void zero_Click(object sender, RoutedEventArgs e)
@@ -172,11 +174,12 @@ namespace WpfApplication2
             // one more digit brings it to 10.
             if(screen.Text.Length < 9)
             {
+                // The comma button writes the culture's decimal separator, which float.Parse reads.
                 // A second comma is ignored. The flag is reset only by clear, by an operator, by
                 // backspace once the comma is gone, or when a new entry starts after "=".
                 if (checkComa == 0)
                 {
-                    screen.Text = screen.Text + ",";
+                    screen.Text = screen.Text + CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                 }
                 screen.Text = screen.Text;
                 checkComa = 1;
@@ -203,7 +206,7 @@ namespace WpfApplication2
             {
                 screen.Text = "0";
             }
-            if (!screen.Text.Contains(","))
+            if (!screen.Text.Contains(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator))
             {
                 checkComa = 0;
             }
@@ -211,8 +214,8 @@ namespace WpfApplication2
 
         private void eqwal_Click(object sender, RoutedEventArgs e)
         {
-            // If no operator has been pressed yet, action is null and no case matches, so "=" only
-            // marks the screen as old data.
+            // If no operator has been pressed since the start or C, action is null and no case
+            // matches, so "=" only marks the screen as old data.
             switch (action)
             {
                 case "+":
@@ -283,9 +286,9 @@ namespace WpfApplication2
         private void plus_minus_Click(object sender, RoutedEventArgs e)
         {
             // The sign is read from the text every time, so the value left in znak from an earlier
-            // call has no effect.
+            // call has no effect. NaN gets no sign, as float.Parse would not read "-NaN".
             znak = !screen.Text.StartsWith("-");
-            if (znak)
+            if (znak && screen.Text != float.NaN.ToString())
             {
                 screen.Text = "-" + screen.Text;
                 znak = false;
