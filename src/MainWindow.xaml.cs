@@ -181,7 +181,6 @@ namespace WpfApplication2
                 {
                     screen.Text = screen.Text + CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                 }
-                screen.Text = screen.Text;
                 checkComa = 1;
             }
         }
